@@ -26,7 +26,17 @@ public class CarCheckPoint : MonoBehaviour {
             currentCheckPoint = GameObject.Find("SpawnPoint").GetComponent<Transform>();
             
             startDrag = rigidBody.drag;
+            // A continue after a crash (WatchVideo.PlayerRestart) respawns the car here.
+            AceEvents.OnPlayerRespawn += OnPlayerRespawn;
 
+      }
+
+      void OnDisable() {
+            AceEvents.OnPlayerRespawn -= OnPlayerRespawn;
+      }
+
+      void OnPlayerRespawn(object obj, System.EventArgs args) {
+            ResetCarToCheckPoint();
       }
 
       void Update() {

@@ -16,6 +16,10 @@ public class GameController : MonoBehaviour
     /// Static, so the value carries over between scene loads until something resets it.
     /// </summary>
     public static bool Level_End = false;
+    /// <summary>
+    /// Coins placed and coins picked, counted by coinControl as coins are enabled and disabled.
+    /// </summary>
+    public static int totalCoins, collectedCoins;
     public GameObject Vehicle;
     public GameObject PauseDialogue;
     public GameObject MAinCanvas;

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using MyMessanger;
 
-public delegate void ObjectiveType_dele (ObjectiveType objectiveType_);
+public delegate void ObjectiveType_dele (string name, int counter);
 public class SurvivalLevelsManager : MonoBehaviour {
 	
 	public GameObject[] AllLevels;

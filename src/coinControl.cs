@@ -11,12 +11,12 @@ public class coinControl : MonoBehaviour {
 	void OnEnable ()
 	{
 		transform.name = "Coin";
-		Gamecontroller.totalCoins++;
+		GameController.totalCoins++;
 		transform.name = "Coin";
 	}
 	void OnDisable ()
 	{
-		Gamecontroller.collectedCoins++;
+		GameController.collectedCoins++;
 	}
 	void Start () 
 	{
