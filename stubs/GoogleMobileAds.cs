@@ -43,7 +43,7 @@ namespace GoogleMobileAds.Api
 		{
 			if (!loaded) return;
 			if (OnAdOpening != null) OnAdOpening(this, EventArgs.Empty);
-			EngineHost.Log.Add("[InterstitialAd] shown " + adUnitId);
+			EngineHost.Record("[InterstitialAd] shown " + adUnitId);
 			if (OnAdClosed != null) OnAdClosed(this, EventArgs.Empty);
 		}
 	}
@@ -57,7 +57,7 @@ namespace GoogleMobileAds.Api
 		public bool IsShown { get; private set; }
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.adUnitId = adUnitId; }
 		public void LoadAd(AdRequest request) { Show(); }
-		public void Show() { IsShown = true; EngineHost.Log.Add("[BannerView] shown " + adUnitId); }
-		public void Hide() { IsShown = false; EngineHost.Log.Add("[BannerView] hidden " + adUnitId); }
+		public void Show() { IsShown = true; EngineHost.Record("[BannerView] shown " + adUnitId); }
+		public void Hide() { IsShown = false; EngineHost.Record("[BannerView] hidden " + adUnitId); }
 	}
 }

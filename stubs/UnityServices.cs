@@ -19,7 +19,7 @@ namespace UnityEngine.Advertisements
 		public static void Show(string placementId, ShowOptions showOptions)
 		{
 			ShowResult result = isInitialized ? ShowResult.Finished : ShowResult.Failed;
-			EngineHost.Log.Add("[Advertisement] " + placementId + " " + result);
+			EngineHost.Record("[Advertisement] " + placementId + " " + result);
 			if (showOptions != null && showOptions.resultCallback != null) showOptions.resultCallback(result);
 		}
 	}

@@ -115,7 +115,7 @@ namespace UnityEngine
 			iTween.cameraFade = 0f;
 		}
 
-		internal static void Record(string line) { Log.Add(line); }
+		internal static void Record(string line) { Console.WriteLine(line); Log.Add(line); }
 
 		static IEnumerable<Behaviour> Live()
 		{

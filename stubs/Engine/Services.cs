@@ -79,9 +79,7 @@ namespace UnityEngine
 	{
 		public static void Log(object message)
 		{
-			string line = message == null ? "Null" : message.ToString();
-			Console.WriteLine(line);
-			EngineHost.Record(line);
+			EngineHost.Record(message == null ? "Null" : message.ToString());
 		}
 		public static void LogError(object message) { Log("Error: " + message); }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
