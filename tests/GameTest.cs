@@ -10,7 +10,12 @@ using Xunit;
 /// <summary>Each test starts from a fresh engine; scenes are built as the scene files hold them.</summary>
 public abstract class GameTest : IDisposable
 {
-	protected GameTest() { EngineHost.Reset(); }
+	protected GameTest()
+	{
+		EngineHost.Reset();
+		foreach (System.Reflection.FieldInfo f in typeof(AceEvents).GetFields())
+			if (f.FieldType == typeof(EventHandler)) f.SetValue(null, null);
+	}
 	public void Dispose() { EngineHost.Reset(); }
 
 	protected static GameObject Make(string name, Transform parent = null, bool active = true)
