@@ -47,6 +47,7 @@ namespace UnityEngine
 		public static void LoadScene(string name)
 		{
 			pendingScene = null;
+			FlushDestroys();
 			foreach (GameObject go in objects.ToArray())
 				if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
 			activeScene = name;
