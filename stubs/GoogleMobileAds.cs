@@ -48,16 +48,15 @@ namespace GoogleMobileAds.Api
 		}
 	}
 
-	public enum AdSize { Banner, SmartBanner }
-	public enum AdPosition { Top, Bottom }
+	public enum AdSize { SmartBanner }
+	public enum AdPosition { Bottom }
 
 	public class BannerView
 	{
 		readonly string adUnitId;
-		public bool IsShown { get; private set; }
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.adUnitId = adUnitId; }
 		public void LoadAd(AdRequest request) { Show(); }
-		public void Show() { IsShown = true; EngineHost.Record("[BannerView] shown " + adUnitId); }
-		public void Hide() { IsShown = false; EngineHost.Record("[BannerView] hidden " + adUnitId); }
+		public void Show() { EngineHost.Record("[BannerView] shown " + adUnitId); }
+		public void Hide() { EngineHost.Record("[BannerView] hidden " + adUnitId); }
 	}
 }

@@ -29,7 +29,6 @@ namespace UnityStandardAssets.Vehicles.Car
 		{
 			foreach (WheelCollider wheel in m_WheelColliders)
 			{
-				wheel.steerAngle = steering;
 				wheel.motorTorque = accel * (m_FullTorqueOverAllWheels / m_WheelColliders.Length);
 				wheel.brakeTorque = Mathf.Max(footbrake, handbrake) * m_FullTorqueOverAllWheels;
 			}

@@ -124,7 +124,7 @@ public class MissionTests : GameTest
 	{
 		Mission();
 		EngineHost.Frame();
-		Collider truck = vehicle.transform.GetChild(0).GetComponentInChildren<BoxCollider>();
+		Collider truck = vehicle.transform.GetChild(0).GetChild(0).GetChild(0).GetComponent<BoxCollider>();
 		truck.tag = "Vehicle";
 		Trigger(shift, "OnTriggerStay", truck);
 		Assert.True(shift.Control_Switch.activeSelf);
@@ -226,7 +226,7 @@ public class MissionTests : GameTest
 		Mission();
 		EngineHost.Frame();
 		LevelEnd end = Build<LevelEnd>("Target", e => e.Game_Controller_ = game.gameObject);
-		Collider carCollider = vehicle.transform.GetChild(0).GetComponentInChildren<BoxCollider>();
+		Collider carCollider = vehicle.transform.GetChild(0).GetChild(0).GetChild(0).GetComponent<BoxCollider>();
 		Trigger(end, "OnTriggerEnter", carCollider);
 		EngineHost.Frame();
 		Assert.True(GameController.Level_End);

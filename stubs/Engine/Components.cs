@@ -34,12 +34,12 @@ namespace UnityEngine
 
 	public class WheelCollider : Collider
 	{
-		public float motorTorque, brakeTorque, steerAngle;
+		public float motorTorque, brakeTorque;
 		/// <summary>Set by the host: nothing rolls here.</summary>
 		public float rpm { get; set; }
 		/// <summary>Set by the host: nothing touches the ground here.</summary>
 		public bool isGrounded { get; set; }
-		public WheelFrictionCurve forwardFriction, sidewaysFriction;
+		public WheelFrictionCurve forwardFriction;
 		public void GetWorldPose(out Vector3 pos, out Quaternion quat) { pos = transform.position; quat = transform.rotation; }
 	}
 
@@ -123,7 +123,6 @@ namespace UnityEngine
 		bool instanced;
 		/// <summary>A copy on read; set the whole array to change the renderer.</summary>
 		public Material[] materials { get { return (Material[])mats.Clone(); } set { mats = (Material[])value.Clone(); } }
-		public Material sharedMaterial { get { return mats.Length > 0 ? mats[0] : null; } set { mats = new[] { value }; instanced = false; } }
 		/// <summary>The renderer's own copy of its first material, made on first use.</summary>
 		public Material material
 		{
@@ -176,7 +175,6 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController;
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		readonly Dictionary<AvatarIKGoal, Vector3> ikPositions = new Dictionary<AvatarIKGoal, Vector3>();
-		readonly Dictionary<AvatarIKGoal, float> ikWeights = new Dictionary<AvatarIKGoal, float>(), ikRotationWeights = new Dictionary<AvatarIKGoal, float>();
 		public float lookAtWeight;
 		public Vector3 lookAtPosition;
 		public void SetBool(string name, bool value) { bools[name] = value; }
@@ -184,11 +182,10 @@ namespace UnityEngine
 		public void SetTrigger(string name) { bools[name] = true; }
 		public void SetLookAtWeight(float weight) { lookAtWeight = weight; }
 		public void SetLookAtPosition(Vector3 position) { lookAtPosition = position; }
-		public void SetIKPositionWeight(AvatarIKGoal goal, float value) { ikWeights[goal] = value; }
-		public void SetIKRotationWeight(AvatarIKGoal goal, float value) { ikRotationWeights[goal] = value; }
+		public void SetIKPositionWeight(AvatarIKGoal goal, float value) { }
+		public void SetIKRotationWeight(AvatarIKGoal goal, float value) { }
 		public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { ikPositions[goal] = goalPosition; }
 		public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { }
-		public float GetIKPositionWeight(AvatarIKGoal goal) { float v; ikWeights.TryGetValue(goal, out v); return v; }
 		public Vector3 GetIKPosition(AvatarIKGoal goal) { Vector3 v; ikPositions.TryGetValue(goal, out v); return v; }
 	}
 

@@ -61,10 +61,8 @@ namespace UnityEngine
 			frameCount++;
 			FlushDestroys();
 			Time.deltaTime = dt * Time.timeScale;
-			Time.unscaledDeltaTime = dt;
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
-			Time.frameCount = frameCount;
 
 			for (bool any = true; any;)
 			{

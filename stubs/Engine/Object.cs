@@ -66,7 +66,6 @@ namespace UnityEngine
 		internal bool keepOnLoad, asset;
 		bool activeSelfValue = true;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
@@ -126,17 +125,6 @@ namespace UnityEngine
 			}
 			return default(T);
 		}
-		public T GetComponentInChildren<T>()
-		{
-			Component c = GetComponent(typeof(T));
-			if (c != null) return (T)(object)c;
-			foreach (Transform child in transform)
-			{
-				T found = child.gameObject.GetComponentInChildren<T>();
-				if (found != null) return found;
-			}
-			return default(T);
-		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value)
@@ -181,7 +169,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 	}
 
@@ -199,7 +186,6 @@ namespace UnityEngine
 				if (gameObject.live) EngineHost.Call(this, value ? "OnEnable" : "OnDisable", null);
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledValue && gameObject.live; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -207,10 +193,7 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(this, routine); }
-		public void StopAllCoroutines() { EngineHost.coroutines.RemoveAll(c => c.owner == this); }
 		public void Invoke(string methodName, float time) { EngineHost.invokes.Add(new EngineHost.Pending { owner = this, method = methodName, due = Time.time + time }); }
-		public void CancelInvoke() { EngineHost.invokes.RemoveAll(i => i.owner == this); }
-		public bool IsInvoking(string methodName) { return EngineHost.invokes.Exists(i => i.owner == this && i.method == methodName); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -304,7 +287,6 @@ namespace UnityEngine
 		{
 			GameObject copy = new GameObject(source.name);
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			if (!source.activeSelf) copy.SetActive(false);
 			map[source] = copy;
 			map[source.transform] = copy.transform;

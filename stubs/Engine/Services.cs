@@ -7,11 +7,10 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float deltaTime = 0.02f, unscaledDeltaTime = 0.02f, time, timeSinceLevelLoad, timeScale = 1f;
-		public static int frameCount;
+		public static float deltaTime = 0.02f, time, timeSinceLevelLoad, timeScale = 1f;
 	}
 
-	public enum KeyCode { None, Space, S, W, G }
+	public enum KeyCode { Space, S, W, G }
 
 	public static class Input
 	{
@@ -34,7 +33,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { prefs[key] = value; }
 		public static void SetFloat(string key, float value) { prefs[key] = value; }
 		public static void SetString(string key, string value) { prefs[key] = value; }
-		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
 		public static void Save() { }
 	}
 
@@ -62,8 +60,7 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int width = 1920, height = 1080, sleepTimeout = SleepTimeout.SystemSetting;
-		public static bool fullScreen;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
 	}
 
 	public static class QualitySettings
