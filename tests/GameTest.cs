@@ -16,7 +16,12 @@ public abstract class GameTest : IDisposable
 		foreach (System.Reflection.FieldInfo f in typeof(AceEvents).GetFields())
 			if (f.FieldType == typeof(EventHandler)) f.SetValue(null, null);
 	}
-	public void Dispose() { EngineHost.Reset(); }
+	public void Dispose()
+	{
+		System.Collections.Generic.List<Exception> errors = new System.Collections.Generic.List<Exception>(EngineHost.Errors);
+		EngineHost.Reset();
+		Assert.Empty(errors);
+	}
 
 	protected static GameObject Make(string name, Transform parent = null, bool active = true)
 	{

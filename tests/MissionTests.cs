@@ -81,7 +81,8 @@ public class MissionTests : GameTest
 			g.Vehicle_obj = new GameObject[0];
 		});
 		levels = With<SurvivalLevelsManager>(levelsObject);
-		levels.AllLevels = new[] { level };
+		levels.AllLevels = new GameObject[levelNumber];
+		levels.AllLevels[levelNumber - 1] = level;
 		levels.game_Controller = game;
 		levels.ObjectiveDialogue_text = MakeText("DialogueText");
 		levels.Objective_Text = objectiveText;

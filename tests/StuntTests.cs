@@ -175,6 +175,43 @@ public class StuntTests : GameTest
 	}
 
 	[Fact]
+	public void RaysDownFindTheGroundAndOpenTheDoorInTheAir()
+	{
+		GameObject ground = Make("ground");
+		ground.transform.position = new Vector3(0, -1, 0);
+		With<BoxCollider>(ground).size = new Vector3(100, 1, 4);
+		Car car = WheelCar();
+		Animator driver = With<Animator>(Make("Driver"));
+		CarRayControl rays = With<CarRayControl>(car.gameObject);
+		rays.Playeranimator = driver;
+		rays.FrontRaytranfrom = Make("Front", car.transform).transform;
+		rays.FrontRaytranfrom.localPosition = new Vector3(0, 0, 1);
+		rays.BackRayTransfrom = Make("Back", car.transform).transform;
+		rays.BackRayTransfrom.localPosition = new Vector3(0, 0, -1);
+		rays.BackRayTransfrom.localRotation = Quaternion.Euler(180, 0, 0);
+		EngineHost.Frame();
+		Assert.False(rays.FrontInAir || rays.BackInAir);
+		Assert.False(driver.GetBool("doorState"));
+
+		car.transform.position = new Vector3(0, 5, 0);
+		EngineHost.SetAxis("Horizontal", 1);
+		Quaternion before = car.transform.rotation;
+		EngineHost.Frame();
+		Assert.True(rays.FrontInAir && rays.BackInAir);
+		Assert.True(driver.GetBool("doorState"));
+		Assert.NotEqual(before, car.transform.rotation);
+
+		StuntCar();
+		stuntCar.transform.position = new Vector3(0, 2, 0);
+		EngineHost.Frame();
+		Assert.False(AceEvents.CarOnMetal);
+		ground.tag = "metal";
+		ground.name = "Ramp";
+		EngineHost.Frame();
+		Assert.True(AceEvents.CarOnMetal);
+	}
+
+	[Fact]
 	public void Job18_BombCrashThenContinueRespawnsAtTheCheckpoint()
 	{
 		AdNetwork.loadAdNetwork();
