@@ -24,7 +24,7 @@ public static class AdNetwork {
 		AceEvents.showVideo -= OnShowVideo;
 		AceEvents.showVideo += OnShowVideo;
 		Advertisement.Initialize("rewarded");
-		if (PlayerPrefs.GetInt("removeAds") == 1 || started == AdmobInterstitial._instance && started != null) {
+		if (PlayerPrefs.GetInt("removeAds") == 1 || (started != null && started == AdmobInterstitial._instance)) {
 			return;
 		}
 		started = AdmobInterstitial.instance;
