@@ -37,7 +37,6 @@ namespace UnityEngine
 		{
 			if (obj) EngineHost.QueueDestroy(obj, Time.time + t);
 		}
-		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { if (obj) EngineHost.DestroyNow(obj); }
 
 		public static void DontDestroyOnLoad(Object target)
@@ -67,7 +66,6 @@ namespace UnityEngine
 		bool activeSelfValue = true;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
 		internal GameObject(string name, bool asset)
 		{
@@ -167,7 +165,6 @@ namespace UnityEngine
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public bool CompareTag(string t) { return go.tag == t; }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 	}
