@@ -98,6 +98,9 @@ public class PurchaseResults : MonoBehaviour
 			     case "com.deerhunting.unlockall":
 				        Debug.Log("Unlock_All!!!!");
 				        PlayerPrefs.SetInt("unlocking_no_pref", 10);
+				        PlayerPrefs.SetInt("unlocking_tractor_pref", 10);
+				        PlayerPrefs.SetInt("unlocking_jeep_pref", 10);
+				        PlayerPrefs.SetInt("unlocking_jeep_imposi_pref", 10);
 				        PlayerPrefs.Save();
 				        if (Unlock_all_Button) {
 					        Unlock_all_Button.SetActive (false);

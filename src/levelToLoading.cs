@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 public class levelToLoading : MonoBehaviour {
       public GameObject loadingMenu;
@@ -11,6 +12,7 @@ public class levelToLoading : MonoBehaviour {
             // changes which level is chosen.
             PlayerPrefs.SetString("LevelToLoad", this.gameObject.name);
             loadingMenu.SetActive(true);
+            SceneManager.LoadScene(PlayerPrefs.GetString("LevelToLoad"));
             this.gameObject.SetActive(false);
             AceEvents.PlaySingleShotClip("Click", null);
       }

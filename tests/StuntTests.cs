@@ -321,13 +321,6 @@ public class StuntTests : GameTest
 	public void Job19_StuntExtras()
 	{
 		StuntUi();
-		levelToLoading button = Build<levelToLoading>("desert03", l => l.loadingMenu = Make("LoadingMenu", null, false));
-		button.OnClick();
-		Assert.Equal("desert03", PlayerPrefs.GetString("LevelToLoad"));
-		Assert.True(button.loadingMenu.activeSelf);
-		Assert.False(button.gameObject.activeSelf);
-		Assert.True(Logged("PlayOneShot Click"));
-
 		PlayerPrefs.SetInt("desert03", 2);
 		starDisplayer stars = Build<starDisplayer>("Stars", s => { s.playerPrefs = "Desert03"; s.stars = new[] { Make("S1", null, false), Make("S2", null, false), Make("S3", null, false) }; });
 		WinCrackerScript crackers = Build<WinCrackerScript>("Crackers", w => w.WinCrackerParticle = new[] { Make("Fireworks", null, false) });
@@ -356,6 +349,15 @@ public class StuntTests : GameTest
 		AdNetwork.loadAdNetwork();
 		Build<onEnableAd>("PauseMenu");
 		Assert.True(Logged("[InterstitialAd] shown"));
+
+		levelToLoading button = Build<levelToLoading>("desert03", l => l.loadingMenu = Make("LoadingMenu", null, false));
+		button.OnClick();
+		Assert.Equal("desert03", PlayerPrefs.GetString("LevelToLoad"));
+		Assert.True(button.loadingMenu.activeSelf);
+		Assert.False(button.gameObject.activeSelf);
+		Assert.True(Logged("PlayOneShot Click"));
+		EngineHost.Frame();
+		Assert.Equal("desert03", Scene);
 	}
 
 	[Fact]
