@@ -118,6 +118,7 @@ public class GameController : MonoBehaviour
 
 	public void PauseAction(){
         PauseDialogue.SetActive (true);
+        Time.timeScale = 0;
         AdNetwork.Game_Over_Pause_Ads ();
 	}
 
@@ -128,8 +129,7 @@ public class GameController : MonoBehaviour
 	public void LevelFailed(){
         HideAllControls();
 		FailDialogue.SetActive (true);
-		// The fail text is assumed to be child 2 of the fail dialog. LevelFailedWater uses child 1
-		// instead.
+		// The fail text is assumed to be child 2 of the fail dialog.
 		FailDialogue.transform.GetChild (2).GetComponent<Text> ().text = "You Failed the Mission!!!";
 		StartCoroutine (Delay ());
 		Level_End = true;
@@ -139,7 +139,7 @@ public class GameController : MonoBehaviour
         MAinCanvas.SetActive (false);
 		mini_map.gameObject.SetActive (false);
 		FailDialogue.SetActive (true);
-		FailDialogue.transform.GetChild (1).GetComponent<Text> ().text = "You Missed the Target!!!";
+		FailDialogue.transform.GetChild (2).GetComponent<Text> ().text = "You Missed the Target!!!";
 		// Unlike the other fail paths, this one does not set Level_End.
 		StartCoroutine (Delay ());
 	}

@@ -58,7 +58,7 @@ public class IKControl : MonoBehaviour {
 				// Only the right-hand and look-at weights are cleared, so left-hand weights set
 				// earlier are not reset here.
 				animator.SetIKPositionWeight(AvatarIKGoal.RightHand,0f);
-				animator.SetIKRotation(AvatarIKGoal.RightHand,Quaternion.identity);
+				animator.SetIKRotationWeight(AvatarIKGoal.RightHand,0f);
 				animator.SetLookAtWeight(0.0f);
 			}
 		}

@@ -20,9 +20,9 @@ public class Timer : MonoBehaviour
         PlayerPrefs.SetString("LevelEnd", string.Empty);
         PlayerPrefs.SetInt("timeUp", 0);
         PlayerPrefs.Save();
-        // The key is Level minus one. For example, Level 6 gives case 5 and 8 minutes. A level
-        // with no case, such as Level 1, leaves minutes at 0.
-        switch (PlayerPrefs.GetInt("Level") - 1)
+        // The key is the level. For example, Level 5 gives case 5 and 8 minutes. A level with no
+        // case leaves minutes at 0.
+        switch (PlayerPrefs.GetInt("Level"))
         {
             case 1:
             case 11:

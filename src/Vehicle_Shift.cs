@@ -127,7 +127,6 @@ public class Vehicle_Shift : MonoBehaviour
                     Debug.Log("Vehicel selection"); 
                     break;
                 case "Jeep":
-                    // This branch does not activate Vehicle_Object, unlike the tractor branch.
                     VehicleNo = 1;
                     Jeep_Switch.SetActive(false);
                     Player_Switch_.SetActive(true);
@@ -135,6 +134,10 @@ public class Vehicle_Shift : MonoBehaviour
                     foreach (GameObject character in charcter_object)
                     {
                         character.SetActive(false);
+                    }
+                    foreach (GameObject vehilce in Vehicle_Object)
+                    {
+                        vehilce.SetActive(true);
                     }
                     Is_Player_Or_Vehicle = true;
                     if (map_activeness == true)

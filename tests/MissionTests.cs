@@ -155,6 +155,13 @@ public class MissionTests : GameTest
 		Assert.True(shift.Control_Switch.activeSelf);
 		Hit(getIn, "OnCollisionStay", Collider("Rock"));
 		Assert.False(shift.Control_Switch.activeSelf);
+
+		PlayerPrefs.SetInt("mode", 2);
+		Trigger(shift, "OnTriggerStay", truck);
+		Assert.True(shift.Jeep_Switch.activeSelf);
+		shift.Control_Shift();
+		Assert.False(shift.Jeep_Switch.activeSelf);
+		Assert.True(shift.Vehicle_Object[0].activeSelf);
 	}
 
 	[Fact]
@@ -196,6 +203,8 @@ public class MissionTests : GameTest
 		Assert.Equal("Go To Destination In Time!", trolley.object_Text.text);
 		Hit(zone, "OnCollisionExit", playerCollider);
 		Assert.False(ik.ikActive);
+		player.SendMessage("OnAnimatorIK");
+		Assert.Equal(0f, player.GetComponent<Animator>().GetIKRotationWeight(AvatarIKGoal.RightHand));
 		ik.setToolPosition();
 		Assert.Same(player.transform, ik.lookobj[0].parent);
 		Assert.Equal(2f, ik.lookobj[0].position.y, 3);
@@ -262,7 +271,7 @@ public class MissionTests : GameTest
 		Mission();
 		EngineHost.Frame();
 		game.LevelFailedWater();
-		Assert.Equal("You Missed the Target!!!", Child(game.FailDialogue, 1).text);
+		Assert.Equal("You Missed the Target!!!", Child(game.FailDialogue, 2).text);
 		Assert.False(game.mini_map.gameObject.activeSelf);
 
 		EngineHost.Reset();
@@ -288,8 +297,8 @@ public class MissionTests : GameTest
 	[Fact]
 	public void TimerMinutesByLevelAndTimesUp()
 	{
-		int[] levelsToCheck = { 2, 6, 12, 22, 31 };
-		string[] shown = { "4 : 59", "7 : 59", "4 : 59", "2 : 59", "4 : 59" };
+		int[] levelsToCheck = { 10, 11, 21, 1 };
+		string[] shown = { "7 : 59", "4 : 59", "2 : 59", "4 : 59" };
 		for (int i = 0; i < levelsToCheck.Length; i++)
 		{
 			EngineHost.Reset();
@@ -318,7 +327,7 @@ public class MissionTests : GameTest
 		game.PauseAction();
 		Assert.True(game.PauseDialogue.activeSelf);
 		Assert.True(Logged("[InterstitialAd] shown"));
-		Time.timeScale = 0;
+		Assert.Equal(0f, Time.timeScale);
 		game.Resume();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(game.PauseDialogue.activeSelf);

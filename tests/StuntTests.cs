@@ -164,8 +164,15 @@ public class StuntTests : GameTest
 		Assert.NotNull(cam.GetComponent<Animator>().runtimeAnimatorController);
 		EngineHost.SetAxis("Vertical", 1);
 		EngineHost.Run(1.6f);
-		Assert.All(stuntCar.GetComponent<CarController>().m_WheelColliders, w => Assert.Equal(500f, w.motorTorque));
+		CarController controller = stuntCar.GetComponent<CarController>();
+		Assert.All(controller.m_WheelColliders, w => Assert.Equal(500f, w.motorTorque));
 		Assert.True(cam.transform.position.x < 49f);
+		controller.m_WheelColliders[3].isGrounded = false;
+		Hit(stuntCar, "OnCollisionStay", Collider("Road"));
+		Assert.Equal(Vector3.zero, stuntCar.CarRigidbody.velocity);
+		controller.m_WheelColliders[3].isGrounded = true;
+		Hit(stuntCar, "OnCollisionStay", Collider("Road"));
+		Assert.NotEqual(Vector3.zero, stuntCar.CarRigidbody.velocity);
 		Trigger(stuntCar, "OnTriggerEnter", Collider("Coin"));
 		Trigger(stuntCar, "OnTriggerEnter", Collider("Finish"));
 		EngineHost.Frame();

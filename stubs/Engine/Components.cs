@@ -16,7 +16,8 @@ namespace UnityEngine
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public void MovePosition(Vector3 p) { transform.position = p; }
 		public void MoveRotation(Quaternion r) { transform.rotation = r; }
-		public void AddForce(Vector3 force, ForceMode mode) { }
+		/// <summary>Every caller pushes with ForceMode.Acceleration: one step of it goes into velocity.</summary>
+		public void AddForce(Vector3 force, ForceMode mode) { velocity += force * Time.deltaTime; }
 		public void AddRelativeTorque(Vector3 torque, ForceMode mode) { }
 	}
 
@@ -175,6 +176,7 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController;
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		readonly Dictionary<AvatarIKGoal, Vector3> ikPositions = new Dictionary<AvatarIKGoal, Vector3>();
+		readonly Dictionary<AvatarIKGoal, float> ikRotationWeights = new Dictionary<AvatarIKGoal, float>();
 		public float lookAtWeight;
 		public Vector3 lookAtPosition;
 		public void SetBool(string name, bool value) { bools[name] = value; }
@@ -183,9 +185,9 @@ namespace UnityEngine
 		public void SetLookAtWeight(float weight) { lookAtWeight = weight; }
 		public void SetLookAtPosition(Vector3 position) { lookAtPosition = position; }
 		public void SetIKPositionWeight(AvatarIKGoal goal, float value) { }
-		public void SetIKRotationWeight(AvatarIKGoal goal, float value) { }
+		public void SetIKRotationWeight(AvatarIKGoal goal, float value) { ikRotationWeights[goal] = value; }
+		public float GetIKRotationWeight(AvatarIKGoal goal) { float w; ikRotationWeights.TryGetValue(goal, out w); return w; }
 		public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { ikPositions[goal] = goalPosition; }
-		public void SetIKRotation(AvatarIKGoal goal, Quaternion goalRotation) { }
 		public Vector3 GetIKPosition(AvatarIKGoal goal) { Vector3 v; ikPositions.TryGetValue(goal, out v); return v; }
 	}
 

@@ -282,7 +282,7 @@ namespace UnityStandardAssets.Vehicles.Car
 
             for(int i = 0; i < 4; i++)
             {
-                if (!m_Car.m_WheelColliders[0].isGrounded)
+                if (!m_Car.m_WheelColliders[i].isGrounded)
                 {
                     grounded = true;
                     return;
