@@ -52,6 +52,17 @@ public abstract class GameTest : IDisposable
 	protected static Material Mat(string name) { return new Material { name = name }; }
 	protected static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
+	/// <summary>The level selection scene: ten level buttons, each with its lock as child 0.</summary>
+	protected static MissionSelection Missions()
+	{
+		return Build<MissionSelection>("Missions", s =>
+		{
+			s.loadingImage = Make("Loading", null, false);
+			s.Buttons = new GameObject[10];
+			for (int i = 0; i < 10; i++) Make("Lock", (s.Buttons[i] = Make("Level" + (i + 1))).transform);
+		});
+	}
+
 	protected static Camera MainCamera()
 	{
 		GameObject cam = Make("Main Camera");

@@ -291,11 +291,7 @@ public class GarageTests : GameTest
 		Assert.Equal(10, PlayerPrefs.GetInt("unlocking_no_pref"));
 		Assert.False(store.Unlock_all_Button.activeSelf);
 		PlayerPrefs.SetInt("mode", 2);
-		MissionSelection missions = Build<MissionSelection>("Missions", s =>
-		{
-			s.Buttons = new GameObject[10];
-			for (int i = 0; i < 10; i++) Make("Lock", (s.Buttons[i] = Make("Level" + (i + 11))).transform);
-		});
+		MissionSelection missions = Missions();
 		EngineHost.Frame();
 		Assert.All(missions.Buttons, b => Assert.False(b.transform.GetChild(0).gameObject.activeSelf));
 		store.Fulfill(new Product("com.other.gems"));

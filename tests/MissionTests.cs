@@ -451,16 +451,6 @@ public class MissionTests : GameTest
 		}
 	}
 
-	MissionSelection Missions()
-	{
-		return Build<MissionSelection>("Missions", s =>
-		{
-			s.loadingImage = Make("Loading", null, false);
-			s.Buttons = new GameObject[10];
-			for (int i = 0; i < 10; i++) Make("Lock", (s.Buttons[i] = Make("Level" + (i + 1))).transform);
-		});
-	}
-
 	[Fact]
 	public void Job10_MissionSelectionUnlocksTheFirstLevelsAndStartsOne()
 	{
