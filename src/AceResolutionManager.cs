@@ -2,8 +2,9 @@ using UnityEngine;
 
 public class AceResolutionManager : MonoBehaviour {
 
-	private int width;
-	private int height;
+	// Static, so any instance's Reset restores the size the first one found.
+	private static int width;
+	private static int height;
 
 	/// <summary>
 	/// Static, so it counts enables across all instances and keeps its value between scene loads.

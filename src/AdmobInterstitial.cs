@@ -12,7 +12,6 @@ public class AdmobInterstitial : MonoBehaviour {
 					GameObject ss = new GameObject("_admobinterstitial");
 					DontDestroyOnLoad(ss);
 					_instance = ss.AddComponent<AdmobInterstitial>();
-					_instance.instantiateInterstitital();
 				}
 			}
 			return _instance;
@@ -26,6 +25,7 @@ public class AdmobInterstitial : MonoBehaviour {
 		if(_instance == null){
 			_instance = this;
 			DontDestroyOnLoad(this);
+			instantiateInterstitital();
 		}else if(this != _instance){
 			Destroy(gameObject);
 		}

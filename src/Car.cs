@@ -158,12 +158,13 @@ public class Car : MonoBehaviour {
 
             steer = CrossPlatformInputManager.GetAxis("Horizontal");
             VerticalAxis = CrossPlatformInputManager.GetAxis("Vertical");
-      // Space turns nitrous on only after a Nitrous pickup; releasing it turns nitrous off.
+      // Space turns nitrous on only after a Nitrous pickup; releasing it turns nitrous off. The
+      // held state is read, as a physics step can miss or repeat a frame's key down and up.
       if(hasNitrous) {
-            if (Input.GetKeyDown(KeyCode.Space)) {
+            if (Input.GetKey(KeyCode.Space)) {
                   isNitrousOn = true;
             }
-            if (Input.GetKeyUp(KeyCode.Space)) {
+            if (!Input.GetKey(KeyCode.Space)) {
                   isNitrousOn = false;
             }
       }
@@ -226,10 +227,13 @@ public class Car : MonoBehaviour {
 
 
 
-                        // Torque follows VerticalAxis, which stays at 1 while nitrous burns.
+                        // Torque follows VerticalAxis, unless nitrous set its tripled torque this
+                        // step; brakes are released here and set again below while a key holds them.
                         for (int i = 0; i < 4; i++) {
                              
-                              wheelColliders[i].motorTorque = (VerticalAxis ) * maxTorque;
+                              if (boostervalue == 1)
+                                    wheelColliders[i].motorTorque = (VerticalAxis ) * maxTorque;
+                              wheelColliders[i].brakeTorque = 0;
                               // Each wheel overwrites IdleCar, so the value left afterwards is
                               // wheel 3's.
                               if(wheelColliders[i].rpm <= 10) {
@@ -273,9 +277,9 @@ public class Car : MonoBehaviour {
 
                         if (VerticalAxis > 0)
                         {
-                              // S while throttle is positive, or W while it is negative, puts
-                              // 20000 brake torque on every wheel.
-                              if (Input.GetKeyDown(KeyCode.S))
+                              // S held while throttle is positive, or W held while it is
+                              // negative, puts 20000 brake torque on every wheel.
+                              if (Input.GetKey(KeyCode.S))
                               {
                                     for (int i = 0; i < 4; i++)
                                     {
@@ -285,7 +289,7 @@ public class Car : MonoBehaviour {
                         }
                         if (VerticalAxis < 0)
                         {
-                              if(Input.GetKeyDown(KeyCode.W))
+                              if(Input.GetKey(KeyCode.W))
                               {
                                     for (int i = 0; i < 4; i++)
                                     {

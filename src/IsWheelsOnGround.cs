@@ -38,6 +38,7 @@ public class IsWheelsOnGround : MonoBehaviour {
             if (timeTicks > 100)
             {
                   isstartpointonce = true;
+                  timeTicks = 0f;
             }
 
             if (isstartpointonce == true)

@@ -14,8 +14,8 @@ public class NitrousPurchase : MonoBehaviour {
 		NitrousFillImage.fillAmount += 0.1f;
 	}
 	public void OnButtonClick(){
-		// Strictly greater, so exactly NitrousCost coins is not enough.
-		if (TotalCurrency.Static.totalCurrency > NitrousCost) {
+		// Exactly NitrousCost coins is enough.
+		if (TotalCurrency.Static.totalCurrency >= NitrousCost) {
 			showProgress ();
 			TotalCurrency.Static.SubtractCurrency (NitrousCost);
 			// Every purchase refills the car to 100, whatever the bar shows.

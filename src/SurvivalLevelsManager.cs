@@ -83,8 +83,8 @@ public class SurvivalLevelsManager : MonoBehaviour {
 				
 		}
 
-		// The dashboard uses child mode-1, whatever SelectedCArs is. Mode 4 reads child 3.
-		player.GetComponent<Vehicle_Shift> ().Vehicle_Object [0].GetComponent<RCC_DashboardInputs> ().currentCarController = vehicle.transform.GetChild (PlayerPrefs.GetInt ("mode") - 1).GetComponent<RCC_CarControllerV3> ();
+		// The dashboard reads the vehicle activated above.
+		player.GetComponent<Vehicle_Shift> ().Vehicle_Object [0].GetComponent<RCC_DashboardInputs> ().currentCarController = Active_vehicle.GetComponent<RCC_CarControllerV3> ();
 	}
 
 

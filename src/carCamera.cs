@@ -52,9 +52,9 @@ public class carCamera : MonoBehaviour {
 
 
 		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle,wantedRotationAngle, rotationDamping * Time.deltaTime);
-		// The yaw is clamped to between -45 and 45 degrees, so the camera cannot swing fully
-		// behind a car that turns further.
-		currentRotationAngle = Mathf.Clamp (currentRotationAngle, -45, 45);
+		// The yaw, taken as -180 to 180, is clamped to between -45 and 45 degrees, so the camera
+		// cannot swing fully behind a car that turns further.
+		currentRotationAngle = Mathf.Clamp (Mathf.DeltaAngle (0, currentRotationAngle), -45, 45);
 		currentHeight = Mathf.Lerp (currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		currentHeight = Mathf.Clamp (currentHeight, minimumHeight, maximumHeight);
 

@@ -64,8 +64,9 @@ public class dailyBonus : MonoBehaviour {
       }
       // Use this for initialization
       void Start() {
-            if (PlayerPrefs.GetInt("AlreadyGivenDayCount", 0) >= 3) {
+            if (PlayerPrefs.GetInt("AlreadyGivenDayCount", 0) >= 4) {
                   gotToMainMenu();
+                  return;
             }
             // A non-empty value under today's day-of-year key means today's reward was already
             // paid.
@@ -76,8 +77,8 @@ public class dailyBonus : MonoBehaviour {
             foreach (GameObject dayLock_ in dayLocks) {
                   dayLock_.SetActive(true);
             }
-            // Only the lock at the current count is hidden; a count of dayLocks.Length or more
-            // throws here.
+            // Only the lock at the current count is hidden; a count past the four days has
+            // returned above.
             dayLocks[PlayerPrefs.GetInt("AlreadyGivenDayCount", 0)].SetActive(false);
 
 

@@ -60,6 +60,9 @@ public class HelperTests : GameTest
 		Assert.False(floating.gameObject.activeSelf);
 		Assert.Equal(1f, floating.alphaValue);
 		Assert.Equal(Vector3.zero, floating.transform.position);
+		chase.transform.rotation = Quaternion.Euler(0, 350, 0);
+		EngineHost.Frame();
+		Assert.True(chase.transform.position.x > 3f);
 
 		GameObject trail = Make("Trail");
 		With<MeshRenderer>(trail).materials = new[] { Mat("Skid") };
@@ -93,6 +96,9 @@ public class HelperTests : GameTest
 		Assert.True(ground.carInAir);
 		Assert.False(ground.Skidmarks.activeSelf);
 		Assert.Equal(new Vector3(0, 10, 0), body.transform.position);
+		body.transform.position = new Vector3(4, 10, 0);
+		EngineHost.Frame();
+		Assert.Equal(new Vector3(4, 10, 0), body.transform.position);
 
 		GameObject sound = Make("SoundController");
 		AudioSource engine = With<AudioSource>(Make("CarEngine", sound.transform));

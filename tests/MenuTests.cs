@@ -118,6 +118,17 @@ public class MenuTests : GameTest
 		Assert.False(bonus.dailerewardmenu.activeSelf);
 		Assert.False(bonus.dayLocks[2].activeSelf);
 		Assert.True(bonus.dayLocks[0].activeSelf);
+
+		PlayerPrefs.SetString(today, "");
+		PlayerPrefs.SetInt("AlreadyGivenDayCount", 3);
+		bonus = DailyBonus();
+		EngineHost.Frame();
+		Assert.True(bonus.dailerewardmenu.activeSelf);
+		Assert.False(bonus.dayLocks[3].activeSelf);
+		bonus.OnbuttonClick("day4");
+		bonus = DailyBonus();
+		EngineHost.Frame();
+		Assert.False(bonus.dailerewardmenu.activeSelf);
 	}
 
 	[Fact]
@@ -164,6 +175,11 @@ public class MenuTests : GameTest
 		AdNetwork.Game_Over_Pause_Ads();
 		AdNetwork.Chartboost_Interstitial_Show();
 		Assert.Equal(1, Count("[InterstitialAd] shown"));
+
+		UnityEngine.Object.Destroy(AdmobInterstitial.instance.gameObject);
+		EngineHost.Frame();
+		Build<AdmobInterstitial>("SceneInterstitial").show();
+		Assert.Equal(2, Count("Interstitial is not ready yet."));
 	}
 
 	[Fact]

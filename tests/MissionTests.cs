@@ -95,13 +95,14 @@ public class MissionTests : GameTest
 	[Fact]
 	public void Job11_MissionStartPlacesThePlayerAndShowsTheObjective()
 	{
+		PlayerPrefs.SetInt("SelectedCArs", 1);
 		Mission();
 		EngineHost.Frame();
 		Assert.True(level.activeSelf);
 		Assert.Equal(new Vector3(1, 0, 2), player.transform.position);
 		Assert.Equal(new Vector3(5, 0, 2), vehicle.transform.position);
-		Assert.True(vehicle.transform.GetChild(0).gameObject.activeSelf);
-		Assert.Same(vehicle.transform.GetChild(0).GetComponent<RCC_CarControllerV3>(), shift.Vehicle_Object[0].GetComponent<RCC_DashboardInputs>().currentCarController);
+		Assert.True(vehicle.transform.GetChild(1).gameObject.activeSelf);
+		Assert.Same(vehicle.transform.GetChild(1).GetComponent<RCC_CarControllerV3>(), shift.Vehicle_Object[0].GetComponent<RCC_DashboardInputs>().currentCarController);
 		Assert.Equal("Find And Drive Truck!", levels.Objective_Text.text);
 		Assert.Equal("Take the truck to the farm.", levels.ObjectiveDialogue_text.text);
 		Assert.True(game.ObjectiveDialogue.activeSelf);

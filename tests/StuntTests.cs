@@ -113,6 +113,12 @@ public class StuntTests : GameTest
 		EngineHost.Frame();
 		Assert.All(car.wheelColliders, w => Assert.Equal(1000f, w.motorTorque));
 		Assert.True(Looping("CarRun"));
+		EngineHost.SetKey(KeyCode.S, true);
+		EngineHost.Frame();
+		Assert.All(car.wheelColliders, w => Assert.Equal(20000f, w.brakeTorque));
+		EngineHost.SetKey(KeyCode.S, false);
+		EngineHost.Frame();
+		Assert.All(car.wheelColliders, w => Assert.Equal(0f, w.brakeTorque));
 		Assert.Equal(1f, ui.NitrousBar.fillAmount);
 
 		Collider coin = Collider("Coin");
@@ -391,7 +397,7 @@ public class StuntTests : GameTest
 		AceResolutionManager first = Build<AceResolutionManager>("Resolution");
 		EngineHost.Frame();
 		Screen.SetResolution(1920, 1080, true);
-		Build<AceResolutionManager>("Resolution2");
+		AceResolutionManager second = Build<AceResolutionManager>("Resolution2");
 		EngineHost.Frame();
 		Assert.Equal(1920, Screen.width);
 		Screen.SetResolution(825, 464, true);
@@ -404,5 +410,9 @@ public class StuntTests : GameTest
 		Assert.Equal(660, Screen.width);
 		first.Reset();
 		Assert.Equal(1280, Screen.width);
+		first.Half();
+		second.Reset();
+		Assert.Equal(1280, Screen.width);
+		Assert.Equal(720, Screen.height);
 	}
 }
