@@ -161,12 +161,7 @@ public class Car : MonoBehaviour {
       // Space turns nitrous on only after a Nitrous pickup; releasing it turns nitrous off. The
       // held state is read, as a physics step can miss or repeat a frame's key down and up.
       if(hasNitrous) {
-            if (Input.GetKey(KeyCode.Space)) {
-                  isNitrousOn = true;
-            }
-            if (!Input.GetKey(KeyCode.Space)) {
-                  isNitrousOn = false;
-            }
+            isNitrousOn = Input.GetKey(KeyCode.Space);
       }
 
 
