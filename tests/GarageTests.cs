@@ -68,7 +68,7 @@ public class GarageTests : GameTest
 	}
 
 	[Fact]
-	public void Job5_GarageShowsTheModesCarsAndPlaysTheUnlockedOne()
+	public void GarageShowsTheModesCarsAndPlaysTheUnlockedOne()
 	{
 		AdNetwork.loadAdNetwork();
 		Items_[] buttons;
@@ -126,7 +126,7 @@ public class GarageTests : GameTest
 	}
 
 	[Fact]
-	public void Job6_UnlockWithCoinsSpendsTheCostAndSavesTheItem()
+	public void UnlockWithCoinsSpendsTheCostAndSavesTheItem()
 	{
 		Cash(1000);
 		Items_ item = Item("3", Items_.Item_to_Pick.coins, 600);
@@ -172,7 +172,7 @@ public class GarageTests : GameTest
 	}
 
 	[Fact]
-	public void Job7_AFinishedVideoUnlocksTheItemOrPaysItsFreeCoins()
+	public void AFinishedVideoUnlocksTheItemOrPaysItsFreeCoins()
 	{
 		AdNetwork.loadAdNetwork();
 		Cash(0);
@@ -204,7 +204,7 @@ public class GarageTests : GameTest
 	static void Advertisement_Off() { UnityEngine.Advertisements.Advertisement.isInitialized = false; }
 
 	[Fact]
-	public void Job8_SkinsRepaintTheCarAndCharacterAndSaveTheChoice()
+	public void SkinsRepaintTheCarAndCharacterAndSaveTheChoice()
 	{
 		Material red = Mat("Red"), blue = Mat("Blue");
 		GameObject body = Make("Body"), steer = Make("Steer"), player = Make("Player");
@@ -253,7 +253,7 @@ public class GarageTests : GameTest
 	}
 
 	[Fact]
-	public void Job9_FulfillAddsCoinsAndRemovesAds()
+	public void FulfillAddsCoinsAndRemovesAds()
 	{
 		Build<AdmobBanner>("Banner");
 		AdNetwork.loadAdNetwork();

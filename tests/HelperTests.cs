@@ -14,7 +14,7 @@ public class HelperTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_FollowersAndEffectsTrackTheirTargets()
+	public void FollowersAndEffectsTrackTheirTargets()
 	{
 		Transform target = Target("Target", Vector3.zero);
 		SmoothFollow smooth = Build<SmoothFollow>("SmoothCamera", s => s.target = target);
@@ -110,7 +110,7 @@ public class HelperTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_InputAndUiHelpers()
+	public void InputAndUiHelpers()
 	{
 		string down = null, up = null;
 		OnpointerDown.buttonDown = (o, e) => down = (string)o;

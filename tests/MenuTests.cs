@@ -20,7 +20,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job1_SplashMakesTheAdsOnceAndLoadsTheMenuAfterTwoSeconds()
+	public void SplashMakesTheAdsOnceAndLoadsTheMenuAfterTwoSeconds()
 	{
 		RegisterSplash("Splash");
 		EngineHost.LoadScene("Splash");
@@ -46,7 +46,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job2_MainMenuPlayShowsAnAdAndLoadsModeSelection()
+	public void MainMenuPlayShowsAnAdAndLoadsModeSelection()
 	{
 		AdNetwork.loadAdNetwork();
 		GameObject loading = Make("Loading", null, false);
@@ -77,7 +77,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job3_DailyBonusPaysIntoTheCoinBalance()
+	public void DailyBonusPaysIntoTheCoinBalance()
 	{
 		PlayerPrefs.SetFloat("TotalCoins", 5);
 		dailyBonus bonus = DailyBonus();
@@ -132,7 +132,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job4_ModeSelectionStoresTheModeAndLoadsTheGarage()
+	public void ModeSelectionStoresTheModeAndLoadsTheGarage()
 	{
 		MainCamera();
 		ModeSelection modes = Build<ModeSelection>("Modes", m => m.clickSound = Clip("click"));
@@ -150,7 +150,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_InterstitialAndBannerAreOneEachAndStopAfterRemoveAds()
+	public void InterstitialAndBannerAreOneEachAndStopAfterRemoveAds()
 	{
 		AdmobInterstitial.instance.show();
 		Assert.True(Logged("Interstitial is not ready yet."));
@@ -183,7 +183,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_AnalyticsSendsTheChosenEventsWithTheirSavedValues()
+	public void AnalyticsSendsTheChosenEventsWithTheirSavedValues()
 	{
 		PlayerPrefs.SetInt("Level", 3);
 		PlayerPrefs.SetString("Car", "Jeep");

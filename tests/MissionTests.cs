@@ -93,7 +93,7 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_MissionStartPlacesThePlayerAndShowsTheObjective()
+	public void MissionStartPlacesThePlayerAndShowsTheObjective()
 	{
 		PlayerPrefs.SetInt("SelectedCArs", 1);
 		Mission();
@@ -122,7 +122,7 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_EnteringAndLeavingTheVehicleSwitchesControlsAndArrows()
+	public void EnteringAndLeavingTheVehicleSwitchesControlsAndArrows()
 	{
 		Mission();
 		EngineHost.Frame();
@@ -166,7 +166,7 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_CargoIkAndPickups()
+	public void CargoIkAndPickups()
 	{
 		PlayerPrefs.SetInt("mode", 1);
 		PlayerPrefs.SetInt("Level", 1);
@@ -232,7 +232,7 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_CompletingTheMissionPaysAndLoadsTheResults()
+	public void CompletingTheMissionPaysAndLoadsTheResults()
 	{
 		Mission();
 		EngineHost.Frame();
@@ -320,7 +320,7 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_PauseResumeAndLeave()
+	public void PauseResumeAndLeave()
 	{
 		AdNetwork.loadAdNetwork();
 		Mission();
@@ -369,7 +369,7 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_ResultsAdvanceTheUnlockAndLeadOn()
+	public void ResultsAdvanceTheUnlockAndLeadOn()
 	{
 		PlayerPrefs.SetString("LevelEnd", "complete");
 		PlayerPrefs.SetInt("mode", 1);
@@ -453,7 +453,7 @@ public class MissionTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_MissionSelectionUnlocksTheFirstLevelsAndStartsOne()
+	public void MissionSelectionUnlocksTheFirstLevelsAndStartsOne()
 	{
 		MainCamera();
 		PlayerPrefs.SetInt("mode", 2);

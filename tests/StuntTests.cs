@@ -90,7 +90,7 @@ public class StuntTests : GameTest
 	void Crash(string name) { Hit(stuntCar, "OnCollisionEnter", Barrel(name, 30).GetComponent<Collider>()); }
 
 	[Fact]
-	public void Job17_CountdownDriveCoinsCheckpointsNitrousAndFinish()
+	public void CountdownDriveCoinsCheckpointsNitrousAndFinish()
 	{
 		StuntUi();
 		CountDown countDown = Build<CountDown>("CountDown", c =>
@@ -225,7 +225,7 @@ public class StuntTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_BombCrashThenContinueRespawnsAtTheCheckpoint()
+	public void BombCrashThenContinueRespawnsAtTheCheckpoint()
 	{
 		AdNetwork.loadAdNetwork();
 		StuntUi();
@@ -331,7 +331,7 @@ public class StuntTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_StuntExtras()
+	public void StuntExtras()
 	{
 		StuntUi();
 		PlayerPrefs.SetInt("desert03", 2);
@@ -374,7 +374,7 @@ public class StuntTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_QualityFollowsTheScreenSize()
+	public void QualityFollowsTheScreenSize()
 	{
 		AceResolutionManager.count = 0;
 		Build<AceResolutionManager>("Resolution");
