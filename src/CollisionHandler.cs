@@ -49,8 +49,8 @@ public class CollisionHandler : MonoBehaviour {
 		// the timer.
 		if (Time.timeSinceLevelLoad - lastHitParticleTime > 1.0f) {
 			foreach (ContactPoint contact in incoming.contacts) {
-				GameObject ObjectTag = Instantiate (hitParticlePrefab, contact.point, Quaternion.identity) as GameObject;
-				Destroy (ObjectTag, 2.00f);
+				GameObject hitParticle = Instantiate (hitParticlePrefab, contact.point, Quaternion.identity);
+				Destroy (hitParticle, 2.00f);
 			}
 		}
 		lastHitParticleTime = Time.timeSinceLevelLoad;
@@ -137,10 +137,9 @@ public class CollisionHandler : MonoBehaviour {
 		}
 		carRigidBody.angularDrag = 0;
 		carRigidBody.AddRelativeTorque (new Vector3(-100022,0,0), ForceMode.Acceleration);
-		GameObject ObjectTag =Instantiate (explosionPrefab, transform.position, Quaternion.identity) as GameObject;
+		expObj = Instantiate (explosionPrefab, transform.position, Quaternion.identity);
 			// Parented so the effect moves with the car; true keeps its spawn position.
-			ObjectTag.transform.SetParent (transform,true);
-			expObj = ObjectTag;
+			expObj.transform.SetParent (transform,true);
 		Ace_InGameUiController.Static.HideHud ();
 
 

@@ -132,7 +132,7 @@ public class PurchaseResults : MonoBehaviour
 		
 		yield return new WaitForSeconds( 0.8f );
 		Coins_dnor_Text.gameObject.SetActive ( true );
-		Coins_dnor_Text.gameObject.GetComponent<Text> ().text = val + "+".ToString ();
+		Coins_dnor_Text.gameObject.GetComponent<Text> ().text = val + "+";
 		
 		Currency_text.text =  PlayerPrefs.GetFloat("TotalCoins").ToString();
 		Currency_text2.text =  PlayerPrefs.GetFloat("TotalCoins").ToString();

@@ -14,12 +14,12 @@ public class SpalshScreen : MonoBehaviour {
             // Ad objects are created only when no instance exists yet, so coming back to this
             // scene does not spawn duplicates.
             if (AdmobBanner.instance == null) {
-                  GameObject tempobj = (GameObject)Instantiate(AdmobBanner_);
+                  Instantiate(AdmobBanner_);
 
             }
 
             if (AdmobInterstitial.instance == null) {
-                  GameObject tempobj = (GameObject)Instantiate(AdmobInterstitial_);
+                  Instantiate(AdmobInterstitial_);
             }
 
 

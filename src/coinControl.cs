@@ -25,7 +25,7 @@ public class coinControl : MonoBehaviour {
 	
 		// Offsets each coin's starting spin by 45 degrees per earlier coin, staggering their
 		// rotation.
-		coinTrans.Rotate (0f,(float)(coinCount*45),0f);
+		coinTrans.Rotate (0f,coinCount*45,0f);
 		coinCount++;
 	}
 
