@@ -9,9 +9,9 @@ public class AdmobInterstitial : MonoBehaviour {
 			if(_instance == null){
 				_instance = FindObjectOfType(typeof(AdmobInterstitial)) as AdmobInterstitial;
 				if(_instance == null){
-					GameObject ss = new GameObject("_admobinterstitial");
-					DontDestroyOnLoad(ss);
-					_instance = ss.AddComponent<AdmobInterstitial>();
+					GameObject holder = new GameObject("_admobinterstitial");
+					DontDestroyOnLoad(holder);
+					_instance = holder.AddComponent<AdmobInterstitial>();
 				}
 			}
 			return _instance;

@@ -46,13 +46,13 @@ public class Game_Custome_Events : MonoBehaviour {
 
 		if(is_Level_Number){
 
-			string key_____ = "Level Number Of Gameplay";
+			string eventName = "Level Number Of Gameplay";
 
-			var val__ = new Dictionary<string, object>();
-			val__.Add("App PlatForm", Application.platform);
-			val__.Add("Level Number", PlayerPrefs.GetInt( Pref_Name_Level_Number_ ) );
+			var eventData = new Dictionary<string, object>();
+			eventData.Add("App PlatForm", Application.platform);
+			eventData.Add("Level Number", PlayerPrefs.GetInt( Pref_Name_Level_Number_ ) );
 
-			Analytics.CustomEvent(key_____ , val__ );
+			Analytics.CustomEvent(eventName , eventData );
 
 
 		}
@@ -60,39 +60,39 @@ public class Game_Custome_Events : MonoBehaviour {
 
 		if(is_Total_Currency){
 			
-			string key____ = "Total Currency In Hand";
+			string eventName = "Total Currency In Hand";
 			
-			var val__ = new Dictionary<string, object>();
-			val__.Add("App PlatForm", Application.platform);
-			val__.Add("Total Currency", PlayerPrefs.GetFloat( Pref_Name_Total_Currency_ ) );
+			var eventData = new Dictionary<string, object>();
+			eventData.Add("App PlatForm", Application.platform);
+			eventData.Add("Total Currency", PlayerPrefs.GetFloat( Pref_Name_Total_Currency_ ) );
 
-			Analytics.CustomEvent(key____ , val__ );
+			Analytics.CustomEvent(eventName , eventData );
 			
 		}
 
 
 		if(is_Currency_Gain_By_Play){
 			
-			string key____ = "Currency Gained By Playing Game";
+			string eventName = "Currency Gained By Playing Game";
 			
-			var val__ = new Dictionary<string, object>();
-			val__.Add("App PlatForm", Application.platform);
-			val__.Add("Total Currency", PlayerPrefs.GetFloat( Pref_Name_Currency_Gain_By_Play_ ) );
+			var eventData = new Dictionary<string, object>();
+			eventData.Add("App PlatForm", Application.platform);
+			eventData.Add("Total Currency", PlayerPrefs.GetFloat( Pref_Name_Currency_Gain_By_Play_ ) );
 			
-			Analytics.CustomEvent(key____ , val__ );
+			Analytics.CustomEvent(eventName , eventData );
 			
 		}
 
 
 		if(is_Score_Point){
 
-			string key____ = "Score-Points In Game";
+			string eventName = "Score-Points In Game";
 			
-			var val__ = new Dictionary<string, object>();
-			val__.Add("App PlatForm", Application.platform);
-			val__.Add("Score-Points", PlayerPrefs.GetFloat( Pref_Name_Score_Point_ ) );
+			var eventData = new Dictionary<string, object>();
+			eventData.Add("App PlatForm", Application.platform);
+			eventData.Add("Score-Points", PlayerPrefs.GetFloat( Pref_Name_Score_Point_ ) );
 			
-			Analytics.CustomEvent(key____ , val__ );
+			Analytics.CustomEvent(eventName , eventData );
 
 		}
 
@@ -100,26 +100,26 @@ public class Game_Custome_Events : MonoBehaviour {
 
 		if(is_Selected_Character_Name){
 		
-			string key______ = "Character/Car Name";
+			string eventName = "Character/Car Name";
 			
-			var val__ = new Dictionary<string, object>();
-			val__.Add("App PlatForm", Application.platform);
-			val__.Add("Character-Car Name", PlayerPrefs.GetString( Pref_Character_Name_ ) );
+			var eventData = new Dictionary<string, object>();
+			eventData.Add("App PlatForm", Application.platform);
+			eventData.Add("Character-Car Name", PlayerPrefs.GetString( Pref_Character_Name_ ) );
 			
-			Analytics.CustomEvent(key______ , val__ );
+			Analytics.CustomEvent(eventName , eventData );
 			
 		}
 
 
 		if(is_Selected_Weapon_Name){
 
-			string key1 = "Weapon Name/ID In Game";
+			string eventName = "Weapon Name/ID In Game";
 			
-			var val__ = new Dictionary<string, object>();
-			val__.Add("App PlatForm", Application.platform);
-			val__.Add("Weapon Name-ID", PlayerPrefs.GetString( Pref_Weapon_Name_ ) );
+			var eventData = new Dictionary<string, object>();
+			eventData.Add("App PlatForm", Application.platform);
+			eventData.Add("Weapon Name-ID", PlayerPrefs.GetString( Pref_Weapon_Name_ ) );
 			
-			Analytics.CustomEvent(key1 , val__ );
+			Analytics.CustomEvent(eventName , eventData );
 
 		}
 

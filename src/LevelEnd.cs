@@ -24,7 +24,7 @@ public class LevelEnd : MonoBehaviour {
 		
 		if(!other.gameObject.CompareTag("Player") ) {
 			Debug.Log ("LevelComplet");
-			StartCoroutine (Delay_For_LevelEnd ((other.gameObject.transform.parent).transform.parent.gameObject , other.gameObject));
+			StartCoroutine (Delay_For_LevelEnd (other.transform.parent.parent.gameObject , other.gameObject));
 
 		}
 	}
@@ -34,15 +34,15 @@ public class LevelEnd : MonoBehaviour {
 	}
 	
 
-	IEnumerator Delay_For_LevelEnd(GameObject obj, GameObject obj2){
+	IEnumerator Delay_For_LevelEnd(GameObject vehicle, GameObject hitObject){
 		yield return new WaitForSeconds (0);
 		Game_Controller_.GetComponent<GameController> ().LevelCompleted ();
 		yield return new WaitForSeconds (0.5f);
 		// Only colliders whose name contains "Collider" freeze the vehicle, half a second after
 		// completion.
-		if(obj.GetComponent<Rigidbody>() != null){
-			if(obj2.gameObject.name.Contains("Collider"))
-				obj.GetComponent<Rigidbody>().isKinematic = true;
+		if(vehicle.GetComponent<Rigidbody>() != null){
+			if(hitObject.name.Contains("Collider"))
+				vehicle.GetComponent<Rigidbody>().isKinematic = true;
 		}
 		// Hides a navigation marker holding this trigger so it cannot be hit again.
 		if (gameObject.name.Contains("arrow pointer"))

@@ -307,9 +307,9 @@ public class Vehicle_Shift : MonoBehaviour
     /// Shows only the arrow at the given index and hides the rest; an out-of-range index hides them
     /// all. Every element must be assigned.
     /// </summary>
-    public  void  Arrow_Object_On_Off(int aIindex_)
+    public  void  Arrow_Object_On_Off(int index)
     {
-        active_Index = aIindex_;
+        active_Index = index;
         for(int i = 0;i< Arrow_Object.Length;i++)
         {
             Arrow_Object[i].SetActive(i == active_Index);
