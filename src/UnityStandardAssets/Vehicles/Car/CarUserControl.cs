@@ -278,20 +278,17 @@ namespace UnityStandardAssets.Vehicles.Car
 
 
 
-            var grounded = false;
-
             for(int i = 0; i < 4; i++)
             {
                 if (!m_Car.m_WheelColliders[i].isGrounded)
                 {
-                    grounded = true;
                     return;
                 }
             }
 
 
 
-            if (grounded == false && Vertical!=0)
+            if (Vertical!=0)
             {
                 // Adds up to 40 units/s² along the car's forward axis at full input.
                 CarRigidbody.AddForce(transform.forward * 40 * Vertical, ForceMode.Acceleration);
